@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Media;
-using BarcodeLib;
 using OfficeOpenXml;
 
 namespace Boutique2._0

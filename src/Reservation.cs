@@ -10,7 +10,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Data;
-using BarcodeLib;
 using System.Media;
 using System.Security;
 using OfficeOpenXml;
@@ -363,7 +362,6 @@ namespace Boutique2._0
             dataGridViewItems.Columns[5].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
             dataGridViewItems.Columns[6].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
             dataGridViewItems.Columns[7].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
-            dataGridViewItems.Columns[8].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
 
             dataGridViewItems.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
             dataGridViewItems.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
@@ -394,6 +392,9 @@ namespace Boutique2._0
             // Index 10 was the ninth text column before the two inserts. It holds
             // orders_products_id, which identifies the row when a status change is sent.
             dataGridViewItems.Columns[10].HeaderText = "Ref.";
+            // The ninth text column is auto-sized only now, at its final index: Mono's grid fails to
+            // insert a column in front of an auto-sized one.
+            dataGridViewItems.Columns[10].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
 
             dataGridViewItems.RowHeadersDefaultCellStyle.BackColor = Color.White;
             dataGridViewItems.RowHeadersDefaultCellStyle.ForeColor = Color.Black;
