@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Boutique2._0.Tests
+{
+    /// <summary>
+    /// Each test gets the shop server stand-in on 127.0.0.1:80 over a fresh copy of its seed data,
+    /// and a main window. Every message box shown is closed and its text kept in shown.
+    /// </summary>
+    public abstract class WindowTest : IDisposable
+    {
+        protected readonly Boutique main = new Boutique();
+        protected readonly List<string> shown = new List<string>();
+        private readonly System.Windows.Forms.Timer boxCloser = new System.Windows.Forms.Timer { Interval = 50 };
+        private readonly string data = Path.Combine(Path.GetTempPath(), "eshop-" + Guid.NewGuid() + ".json");
+        private Process server;
+
+        protected WindowTest()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root);
+            var start = new ProcessStartInfo("php", "-S 127.0.0.1:80 -t \"" + Path.Combine(root, "stubs") + "\"")
+            {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+            };
+            start.EnvironmentVariables["ESHOP_DATA"] = data;
+            server = Process.Start(start);
+            server.BeginOutputReadLine();
+            server.BeginErrorReadLine();
+            for (int tries = 0; ; tries++)
+            {
+                try { new TcpClient("127.0.0.1", 80).Close(); break; }
+                catch (SocketException) when (tries < 100) { Thread.Sleep(50); }
+            }
+            boxCloser.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add(Field<string>(box, "msgbox_text"));
+                    box.Close();
+                }
+            };
+            boxCloser.Start();
+            main.Show();
+            Pump();
+        }
+
+        protected void StopServer()
+        {
+            if (server == null) return;
+            server.Kill();
+            server.WaitForExit();
+            server = null;
+        }
+
+        public void Dispose()
+        {
+            main.Close();
+            main.Dispose();
+            boxCloser.Dispose();
+            StopServer();
+            File.Delete(data);
+        }
+
+        protected static void Pump()
+        {
+            for (int i = 0; i < 20; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        protected static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        protected static void Click(object owner, string button)
+        {
+            Field<Button>(owner, button).PerformClick();
+            Pump();
+        }
+
+        protected static void PressEnter(object owner, string box)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Field<TextBox>(owner, box), new object[] { new KeyEventArgs(Keys.Return) });
+            Pump();
+        }
+
+        protected static DataGridView Grid(Form window)
+        {
+            return Field<DataGridView>(window, "dataGridViewItems");
+        }
+
+        protected static List<DataGridViewRow> Lines(Form window)
+        {
+            return Grid(window).Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow).ToList();
+        }
+
+        protected static string[] Cells(DataGridViewRow row)
+        {
+            return row.Cells.Cast<DataGridViewCell>().Select(cell => Convert.ToString(cell.Value)).ToArray();
+        }
+
+        /// <summary>The order-product ids (Ref., the last column) of the grid's lines.</summary>
+        protected static string Refs(Form window)
+        {
+            return string.Join(",", Lines(window).Select(row => Cells(row).Last()));
+        }
+    }
+}
