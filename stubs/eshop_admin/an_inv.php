@@ -1,6 +1,7 @@
 <?php
 // Stand-in for the shop's web server (eshop_admin/an_inv.php), which can't be had here: a small
-// working replacement that answers the Rental List and the Order List from the data in shop.php.
+// working replacement that answers the Rental List's and the Order List's searches and status
+// changes from the data in shop.php.
 require __DIR__ . '/shop.php';
 
 // An empty filter does not filter.
@@ -12,18 +13,20 @@ function matches($filter, $value)
 $request = read_request();
 $db = load_data();
 $action = (string) $request->action;
+$rental = in_array($action, ['searchRentalInvoice', 'updateRentalStatus'], true);
+$orders = $rental ? 'rental_orders' : 'reservation_orders';
+$statuses = $rental ? ['products_return'] : ['products_arrival', 'products_take'];
 
 if ($action === 'searchRentalInvoice' || $action === 'searchReservationInvoice') {
-    $rental = $action === 'searchRentalInvoice';
     $keys = array_merge(
         ['orders_id', 'orders_status_name', 'customers_fullname', 'customers_telephone', 'orders_products_id', 'products_name',
             'products_model', 'final_price', 'products_discount', 'products_quantity', 'date_purchased'],
-        $rental ? ['products_return'] : ['products_arrival', 'products_take']
+        $statuses
     );
     $barcodes = array_column($db['products'], 'barcode', 'model');
     // Text goes out as it is stored: the client escapes every "&" itself before parsing.
     echo "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<xmlResponse>\n<orders>\n";
-    foreach ($db[$rental ? 'rental_orders' : 'reservation_orders'] as $order) {
+    foreach ($db[$orders] as $order) {
         foreach ($order['lines'] as $line) {
             if (matches($request->products_barcode, $barcodes[$line['products_model']] ?? '')
                 && matches($request->products_model, $line['products_model'])
@@ -39,6 +42,20 @@ if ($action === 'searchRentalInvoice' || $action === 'searchReservationInvoice')
         }
     }
     echo "</orders>\n</xmlResponse>\n";
+} elseif ($action === 'updateRentalStatus' || $action === 'updateReservationStatus') {
+    // Sets the statuses of the line with that id; the client takes an empty reply for success.
+    foreach ($db[$orders] as &$order) {
+        foreach ($order['lines'] as &$line) {
+            if ($line['orders_products_id'] === (string) $request->orders_products_id) {
+                foreach ($statuses as $status) {
+                    $line[$status] = (string) $request->$status;
+                }
+                save_data($db);
+                exit;
+            }
+        }
+    }
+    echo 'No order line ' . $request->orders_products_id;
 } else {
     echo 'Unknown action';
 }
