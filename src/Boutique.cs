@@ -96,6 +96,9 @@ namespace Boutique2._0
             {
                 rentalForm = new Rental();
                 rentalForm.parentForm = this;
+                // Mono makes a window's BindingContext on first use, which rebinds its grid and ends
+                // the status edit that asked for it; one made up front keeps that first edit.
+                rentalForm.BindingContext = new BindingContext();
             }
             showChild(rentalForm, "rentalForm");
         }
@@ -106,6 +109,7 @@ namespace Boutique2._0
             {
                 reservationForm = new Reservation();
                 reservationForm.parentForm = this;
+                reservationForm.BindingContext = new BindingContext();
             }
             showChild(reservationForm, "reservationForm");
         }

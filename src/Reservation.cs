@@ -657,7 +657,7 @@ namespace Boutique2._0
 
         private void buttonUpdate_Click(object sender, EventArgs e)
         {
-
+            dataGridViewItems.EndEdit();
         }
     }
 }

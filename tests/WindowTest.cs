@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -118,6 +119,32 @@ namespace Boutique2._0.Tests
         protected static string Refs(Form window)
         {
             return string.Join(",", Lines(window).Select(row => Cells(row).Last()));
+        }
+
+        /// <summary>Starts editing a status cell and picks value in its list, as a user does.</summary>
+        protected static void Pick(Form window, int row, int column, string value)
+        {
+            DataGridView grid = Grid(window);
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            ((ComboBox)grid.EditingControl).SelectedItem = value;
+            Pump();
+        }
+
+        /// <summary>Moves on to the first cell of the row being edited, which ends the edit.</summary>
+        protected static void MoveOn(Form window)
+        {
+            DataGridView grid = Grid(window);
+            grid.CurrentCell = grid.CurrentRow.Cells[0];
+            Pump();
+        }
+
+        /// <summary>A product's stock, read from the shop server as a return of none.</summary>
+        protected static string Stock(string model)
+        {
+            using (var client = new WebClient())
+                return client.UploadString("http://127.0.0.1/eshop_admin/stockapi.php",
+                    "<xmlRequest><action>RETURN</action><products_model>" + model + "</products_model><quantity>0</quantity></xmlRequest>");
         }
     }
 }

@@ -1,0 +1,77 @@
+using System.Linq;
+using Xunit;
+
+namespace Boutique2._0.Tests
+{
+    public class StatusTests : WindowTest
+    {
+        [Fact]
+        public void RentalReturnIsRecordedAndAReturnPutsTheStockBack()
+        {
+            Click(main, "buttonRental");
+            Rental rental = main.rentalForm;
+            Assert.Equal(new[] { "3", "4" }, new[] { Stock("RG100"), Stock("RT200") });
+
+            Pick(rental, 1, 8, "Yes"); // line 13: 2 pc of RT200
+            MoveOn(rental);
+            Pick(rental, 0, 8, "No"); // line 11: 1 pc of RG100
+            MoveOn(rental);
+
+            Assert.Equal(new[] { "Updated ...", "Updated ..." }, shown);
+            Assert.Equal(new[] { "3", "6" }, new[] { Stock("RG100"), Stock("RT200") });
+            Click(rental, "buttonCallSKU");
+            Assert.Equal(new[] { "No", "Yes" }, Lines(rental).Select(row => Cells(row)[8]));
+        }
+
+        [Fact]
+        public void RentalReturnOnTheBlankNewRowChangesNothing()
+        {
+            Click(main, "buttonRental");
+            Rental rental = main.rentalForm;
+
+            Pick(rental, Grid(rental).NewRowIndex, 8, "Yes");
+            MoveOn(rental);
+
+            Assert.Empty(shown);
+            Assert.Equal(new[] { "3", "4" }, new[] { Stock("RG100"), Stock("RT200") });
+            Click(rental, "buttonCallSKU");
+            Assert.Equal(new[] { "", "No" }, Lines(rental).Select(row => Cells(row)[8]));
+        }
+
+        [Fact]
+        public void OrderListArrivalAndOrderStatusAreRecorded()
+        {
+            Click(main, "buttonReservation");
+            Reservation reservation = main.reservationForm;
+
+            Pick(reservation, 1, 8, "Yes"); // line 23
+            MoveOn(reservation);
+            Pick(reservation, 1, 9, "Take");
+            MoveOn(reservation);
+
+            Assert.Equal(new[] { "Updated ...", "Updated ..." }, shown);
+            Click(reservation, "buttonCallSKU");
+            Assert.Equal(new[] { "Yes", "Take" }, Cells(Lines(reservation)[1]).Skip(8).Take(2));
+        }
+
+        [Fact]
+        public void UpdateSendsAStatusStillBeingEdited()
+        {
+            Click(main, "buttonRental");
+            Pick(main.rentalForm, 0, 8, "No");
+            Assert.Empty(shown);
+            Click(main.rentalForm, "buttonUpdate");
+            Click(main.rentalForm, "buttonCallSKU");
+            Assert.Equal("No", Cells(Lines(main.rentalForm)[0])[8]);
+
+            Click(main, "buttonReservation");
+            Pick(main.reservationForm, 0, 9, "Take");
+            Assert.Single(shown);
+            Click(main.reservationForm, "buttonUpdate");
+            Click(main.reservationForm, "buttonCallSKU");
+            Assert.Equal("Take", Cells(Lines(main.reservationForm)[0])[9]);
+
+            Assert.Equal(new[] { "Updated ...", "Updated ..." }, shown);
+        }
+    }
+}
