@@ -29,7 +29,12 @@ namespace Boutique2._0.Tests
             Click(main, "buttonRental");
             Rental rental = main.rentalForm;
 
-            Pick(rental, Grid(rental).NewRowIndex, 8, "Yes");
+            // Mono ends the new row's first edit before it commits the value, so "Yes" is picked on
+            // the row's second edit, when the row holds no invoice.
+            int blank = Grid(rental).NewRowIndex;
+            Pick(rental, blank, 8, "No");
+            MoveOn(rental);
+            Pick(rental, blank, 8, "Yes");
             MoveOn(rental);
 
             Assert.Empty(shown);
@@ -61,6 +66,7 @@ namespace Boutique2._0.Tests
             Pick(main.rentalForm, 0, 8, "No");
             Assert.Empty(shown);
             Click(main.rentalForm, "buttonUpdate");
+            Assert.Single(shown);
             Click(main.rentalForm, "buttonCallSKU");
             Assert.Equal("No", Cells(Lines(main.rentalForm)[0])[8]);
 
@@ -68,10 +74,9 @@ namespace Boutique2._0.Tests
             Pick(main.reservationForm, 0, 9, "Take");
             Assert.Single(shown);
             Click(main.reservationForm, "buttonUpdate");
+            Assert.Equal(new[] { "Updated ...", "Updated ..." }, shown);
             Click(main.reservationForm, "buttonCallSKU");
             Assert.Equal("Take", Cells(Lines(main.reservationForm)[0])[9]);
-
-            Assert.Equal(new[] { "Updated ...", "Updated ..." }, shown);
         }
     }
 }
