@@ -76,8 +76,8 @@ namespace Boutique2._0
             // Escapes ampersands so XDocument.Parse accepts text fields from the server; this also
             // turns an existing "&amp;" into "&amp;amp;".
             postData = postData.Replace("&", "&amp;");
-            // httpResponseStatus is only ever set to "NotFound" and never cleared, so after one
-            // 404 every later search on this form skips parsing.
+            // httpResponseStatus names the failure of this request, if any, so a failed search adds
+            // no rows.
             if (httpResponseStatus.Equals("") && !postData.Equals(""))
             {
                 XDocument xmldoc = null;
@@ -116,7 +116,10 @@ namespace Boutique2._0
                         // The order of values must match the grid columns: products_return goes
                         // into the Return combo, so the server must send "Yes", "No" or empty,
                         // otherwise the combo cell raises a DataError.
-                        dataGridViewItems.Rows.Add(new string[] { xl_orders_id[i], xl_date_purchased[i], xl_products_model[i], xl_products_name[i], xl_products_quantity[i], xl_orders_status_name[i], xl_customers_fullname[i], xl_customers_telephone[i], xl_products_return[i], xl_orders_products_id[i] });
+                        int row = dataGridViewItems.Rows.Add(new string[] { xl_orders_id[i], xl_date_purchased[i], xl_products_model[i], xl_products_name[i], xl_products_quantity[i], xl_orders_status_name[i], xl_customers_fullname[i], xl_customers_telephone[i], xl_products_return[i], xl_orders_products_id[i] });
+                        // The Return cell's Tag is "Yes" once the line's stock is back, as it is
+                        // for a line the server already has as returned.
+                        dataGridViewItems.Rows[row].Cells[8].Tag = xl_products_return[i];
                     }
                 }
 
@@ -124,11 +127,12 @@ namespace Boutique2._0
         }
         /// <summary>
         /// Posts postData as UTF-8 bytes to fullURL and returns the body, or "" on any failure. A
-        /// connection error shows a message; an HTTP error response is swallowed, and only a 404 is
-        /// recorded in httpResponseStatus.
+        /// connection error shows a message; every failure is recorded in httpResponseStatus, which
+        /// a success leaves empty.
         /// </summary>
         public string httpPost(string fullURL, string postData)
         {
+            httpResponseStatus = "";
             WebRequest request = HttpWebRequest.Create(fullURL);
             request.Method = "POST";
             // Create POST data and convert it to a byte array.
@@ -145,6 +149,7 @@ namespace Boutique2._0
             }
             catch
             {
+                httpResponseStatus = "ConnectionError";
                 MessageBox.Show("Connection Error ...");
                 return "";
             }
@@ -180,11 +185,8 @@ namespace Boutique2._0
                 // Try to retrieve more information about the network error
                 HttpWebResponse errorResponse = (HttpWebResponse)ex.Response;
 
-                // Non-404 errors and timeouts set nothing, so callers see only an empty string.
-                if (errorResponse != null && errorResponse.StatusCode == HttpStatusCode.NotFound)
-                {
-                    httpResponseStatus = "NotFound";
-                }
+                // The HTTP status, such as "NotFound", or else the failure, such as "Timeout".
+                httpResponseStatus = errorResponse != null ? errorResponse.StatusCode.ToString() : ex.Status.ToString();
             }
             return responseFromServer;
         }
@@ -370,15 +372,17 @@ namespace Boutique2._0
             System.Random randnum = new System.Random();
             string postData = httpPost("http://127.0.0.1/eshop_admin/an_inv.php?r=" + randnum.Next(876543210).ToString(), post_param);
             postData = postData.Replace("&", "&amp;");
-            // "Updated ..." appears only when the reply body is empty.
+            // "Updated ..." appears only when the request succeeded and the reply body is empty.
             if (httpResponseStatus.Equals("") && postData.Equals(""))
             {
                 MessageBox.Show("Updated ...");
             }
-            //return item, stock +
-            if ("Yes".Equals(dataGridViewItems.Rows[e.RowIndex].Cells[8].Value))
+            //return item, stock +, once for each line and only when the return was recorded
+            DataGridViewCell returnCell = dataGridViewItems.Rows[e.RowIndex].Cells[8];
+            if (httpResponseStatus.Equals("") && "Yes".Equals(returnCell.Value) && !"Yes".Equals(returnCell.Tag))
             {
                 ModifyStock("RETURN", e.RowIndex);
+                returnCell.Tag = "Yes";
             }
         }
 

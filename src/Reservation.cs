@@ -432,9 +432,8 @@ namespace Boutique2._0
             // Bare ampersands in the reply would stop XDocument.Parse, so they are escaped before
             // parsing.
             http_response = http_response.Replace("&", "&amp;");
-            // Nothing is added when a 404 has been recorded or the reply is empty.
-            // httpResponseStatus is only ever set in this class and never reset, so after a 404
-            // every later search adds no rows.
+            // Nothing is added when httpResponseStatus records a failure of this request or the
+            // reply is empty.
             if (httpResponseStatus.Equals("") && !http_response.Equals(""))
             {
                 // If the reply cannot be parsed, the method returns quietly and leaves the grid as
@@ -472,10 +471,12 @@ namespace Boutique2._0
         /// <summary>
         /// Posts postData as UTF-8 and returns the reply body. It shows a message and returns an
         /// empty string if the request stream cannot be opened. It also returns an empty string on
-        /// any WebException, and records "NotFound" only for a 404.
+        /// any WebException. Every failure is recorded in httpResponseStatus, which a success
+        /// leaves empty.
         /// </summary>
         public string httpPost(string fullURL, string postData)
         {
+            httpResponseStatus = "";
             WebRequest request = WebRequest.Create(fullURL);
             request.Method = "POST";
             byte[] byteArray = Encoding.UTF8.GetBytes(postData);
@@ -489,7 +490,7 @@ namespace Boutique2._0
                 dataStream.Write(byteArray, 0, byteArray.Length);
                 dataStream.Close();
             }
-            catch { MessageBox.Show("Connection Error ..."); return ""; }
+            catch { httpResponseStatus = "ConnectionError"; MessageBox.Show("Connection Error ..."); return ""; }
 
             string responseFromServer = "";
             WebResponse response = null;
@@ -508,7 +509,8 @@ namespace Boutique2._0
             catch (WebException e)
             {
                 HttpWebResponse errorResponse = e.Response as HttpWebResponse;
-                if (errorResponse != null && errorResponse.StatusCode == HttpStatusCode.NotFound) httpResponseStatus = "NotFound";
+                // The HTTP status, such as "NotFound", or else the failure, such as "Timeout".
+                httpResponseStatus = errorResponse != null ? errorResponse.StatusCode.ToString() : e.Status.ToString();
             }
             return responseFromServer;
         }
@@ -649,9 +651,7 @@ namespace Boutique2._0
             Random random = new Random();
             string http_response = httpPost("http://127.0.0.1/eshop_admin/an_inv.php?r=" + random.Next(876543210).ToString(), http_request);
             http_response = http_response.Replace("&", "&amp;");
-            // Success is assumed when the reply is empty and no 404 has been recorded. A
-            // connection error also yields an empty reply, but httpPost has already shown its own
-            // message in that case.
+            // Success is assumed when the request did not fail and the reply is empty.
             if (httpResponseStatus.Equals("") && http_response.Equals("")) MessageBox.Show("Updated ...");
         }
 

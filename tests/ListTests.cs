@@ -35,7 +35,11 @@ namespace Boutique2._0.Tests
         [Fact]
         public void RentalListSearchesByEachBox()
         {
+            // A 404 on opening does not stop later searches.
+            Serve(404);
             Click(main, "buttonRental");
+            Assert.Empty(Lines(main.rentalForm));
+            Serve();
             CheckSearches(main.rentalForm, new[] { "4710000002002", "RG100", "5002", "91234567" }, new[] { "13", "11", "13", "11" });
         }
 

@@ -19,8 +19,26 @@ namespace Boutique2._0.Tests
 
             Assert.Equal(new[] { "Updated ...", "Updated ..." }, shown);
             Assert.Equal(new[] { "3", "6" }, new[] { Stock("RG100"), Stock("RT200") });
+
+            // Picking Yes again, before or after a search, or No then Yes, puts no more back.
+            Pick(rental, 1, 8, "Yes");
+            MoveOn(rental);
             Click(rental, "buttonCallSKU");
             Assert.Equal(new[] { "No", "Yes" }, Lines(rental).Select(row => Cells(row)[8]));
+            foreach (string value in new[] { "Yes", "No", "Yes" })
+            {
+                Pick(rental, 1, 8, value);
+                MoveOn(rental);
+            }
+            Assert.Equal(6, shown.Count);
+            Assert.Equal("6", Stock("RT200"));
+
+            // A return the server fails to record is not reported and puts no stock back.
+            Serve(500);
+            Pick(rental, 0, 8, "Yes");
+            MoveOn(rental);
+            Assert.Equal(6, shown.Count);
+            Assert.Equal("3", Stock("RG100"));
         }
 
         [Fact]
@@ -57,6 +75,15 @@ namespace Boutique2._0.Tests
             Assert.Equal(new[] { "Updated ...", "Updated ..." }, shown);
             Click(reservation, "buttonCallSKU");
             Assert.Equal(new[] { "Yes", "Take" }, Cells(Lines(reservation)[1]).Skip(8).Take(2));
+
+            // An update that fails is not reported as done.
+            Serve(500);
+            Pick(reservation, 0, 9, "Take");
+            MoveOn(reservation);
+            StopServer();
+            Pick(reservation, 0, 8, "Yes");
+            MoveOn(reservation);
+            Assert.Equal(new[] { "Updated ...", "Updated ...", "Connection Error ..." }, shown);
         }
 
         [Fact]

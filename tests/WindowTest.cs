@@ -24,13 +24,48 @@ namespace Boutique2._0.Tests
         protected readonly List<string> shown = new List<string>();
         private readonly System.Windows.Forms.Timer boxCloser = new System.Windows.Forms.Timer { Interval = 50 };
         private readonly string data = Path.Combine(Path.GetTempPath(), "eshop-" + Guid.NewGuid() + ".json");
+        private readonly string stubs = AppDomain.CurrentDomain.BaseDirectory;
         private Process server;
 
         protected WindowTest()
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root);
-            var start = new ProcessStartInfo("php", "-S 127.0.0.1:80 -t \"" + Path.Combine(root, "stubs") + "\"")
+            while (!Directory.Exists(Path.Combine(stubs, "stubs"))) stubs = Path.GetDirectoryName(stubs);
+            stubs = Path.Combine(stubs, "stubs");
+            Serve(stubs);
+            boxCloser.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add(Field<string>(box, "msgbox_text"));
+                    box.Close();
+                }
+            };
+            boxCloser.Start();
+            main.Show();
+            Pump();
+        }
+
+        /// <summary>
+        /// Restarts the shop server with an_inv.php answering every request with the given HTTP
+        /// status, or, with no status, the stand-in itself. stockapi.php stays the stand-in's.
+        /// </summary>
+        protected void Serve(int? status = null)
+        {
+            string root = stubs;
+            if (status != null)
+            {
+                root = Path.Combine(Path.GetTempPath(), "eshop-" + Guid.NewGuid());
+                Directory.CreateDirectory(Path.Combine(root, "eshop_admin"));
+                File.WriteAllText(Path.Combine(root, "eshop_admin", "an_inv.php"), "<?php http_response_code(" + status + ");");
+                File.WriteAllText(Path.Combine(root, "eshop_admin", "stockapi.php"), "<?php require '" + Path.Combine(stubs, "eshop_admin", "stockapi.php") + "';");
+            }
+            Serve(root);
+        }
+
+        private void Serve(string root)
+        {
+            StopServer();
+            var start = new ProcessStartInfo("php", "-S 127.0.0.1:80 -t \"" + root + "\"")
             {
                 UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
             };
@@ -43,17 +78,6 @@ namespace Boutique2._0.Tests
                 try { new TcpClient("127.0.0.1", 80).Close(); break; }
                 catch (SocketException) when (tries < 100) { Thread.Sleep(50); }
             }
-            boxCloser.Tick += (sender, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown.Add(Field<string>(box, "msgbox_text"));
-                    box.Close();
-                }
-            };
-            boxCloser.Start();
-            main.Show();
-            Pump();
         }
 
         protected void StopServer()
