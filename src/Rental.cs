@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Security;
 using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
@@ -68,7 +69,7 @@ namespace Boutique2._0
         }
         private void searchRentalInvoice()
         {
-            string post_param = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<xmlRequest>\r\n<action>searchRentalInvoice</action>\r\n<email>" + parentForm.email + "</email>\r\n<productkey1>" + parentForm.productkey1 + "</productkey1>\r\n<productkey2>" + parentForm.productkey2 + "</productkey2>\r\n<pcname>" + System.Environment.MachineName + "</pcname>\r\n<username>" + System.Environment.UserName + "</username>\r\n<invoiceType>P</invoiceType>\r\n<products_barcode>" + textBoxBarcode.Text + "</products_barcode>\r\n<products_model>" + textBoxSKU.Text + "</products_model>\r\n<orders_id>" + textBoxInvoice.Text + "</orders_id>\r\n<customer_mobile>" + textBoxPhone.Text + "</customer_mobile>\r\n</xmlRequest>";
+            string post_param = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<xmlRequest>\r\n<action>searchRentalInvoice</action>\r\n<email>" + parentForm.email + "</email>\r\n<productkey1>" + parentForm.productkey1 + "</productkey1>\r\n<productkey2>" + parentForm.productkey2 + "</productkey2>\r\n<pcname>" + System.Environment.MachineName + "</pcname>\r\n<username>" + System.Environment.UserName + "</username>\r\n<invoiceType>P</invoiceType>\r\n<products_barcode>" + SecurityElement.Escape(textBoxBarcode.Text) + "</products_barcode>\r\n<products_model>" + SecurityElement.Escape(textBoxSKU.Text) + "</products_model>\r\n<orders_id>" + SecurityElement.Escape(textBoxInvoice.Text) + "</orders_id>\r\n<customer_mobile>" + SecurityElement.Escape(textBoxPhone.Text) + "</customer_mobile>\r\n</xmlRequest>";
             System.Random randnum = new System.Random();
             // The random query value makes each URL differ so no cached response is reused;
             // Next(876543210) yields 0 to 876543209.
@@ -187,6 +188,8 @@ namespace Boutique2._0
 
                 // The HTTP status, such as "NotFound", or else the failure, such as "Timeout".
                 httpResponseStatus = errorResponse != null ? errorResponse.StatusCode.ToString() : ex.Status.ToString();
+                if (errorResponse != null) errorResponse.Close();
+                if (response != null) response.Close();
             }
             return responseFromServer;
         }

@@ -511,6 +511,8 @@ namespace Boutique2._0
                 HttpWebResponse errorResponse = e.Response as HttpWebResponse;
                 // The HTTP status, such as "NotFound", or else the failure, such as "Timeout".
                 httpResponseStatus = errorResponse != null ? errorResponse.StatusCode.ToString() : e.Status.ToString();
+                if (errorResponse != null) errorResponse.Close();
+                if (response != null) response.Close();
             }
             return responseFromServer;
         }
