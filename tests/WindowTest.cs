@@ -54,7 +54,7 @@ namespace Boutique2._0.Tests
             string root = stubs;
             if (status != null)
             {
-                root = Path.Combine(Path.GetTempPath(), "eshop-" + Guid.NewGuid());
+                root = data + ".root";
                 Directory.CreateDirectory(Path.Combine(root, "eshop_admin"));
                 File.WriteAllText(Path.Combine(root, "eshop_admin", "an_inv.php"), "<?php http_response_code(" + status + ");");
                 File.WriteAllText(Path.Combine(root, "eshop_admin", "stockapi.php"), "<?php require '" + Path.Combine(stubs, "eshop_admin", "stockapi.php") + "';");
@@ -95,6 +95,7 @@ namespace Boutique2._0.Tests
             boxCloser.Dispose();
             StopServer();
             File.Delete(data);
+            if (Directory.Exists(data + ".root")) Directory.Delete(data + ".root", true);
         }
 
         protected static void Pump()
