@@ -24,6 +24,7 @@ namespace Boutique2._0.Tests
         protected readonly List<string> shown = new List<string>();
         private readonly System.Windows.Forms.Timer boxCloser = new System.Windows.Forms.Timer { Interval = 50 };
         private readonly string data = Path.Combine(Path.GetTempPath(), "eshop-" + Guid.NewGuid() + ".json");
+        private string failingRoot => data + ".root";
         private readonly string stubs = AppDomain.CurrentDomain.BaseDirectory;
         private Process server;
 
@@ -54,7 +55,7 @@ namespace Boutique2._0.Tests
             string root = stubs;
             if (status != null)
             {
-                root = data + ".root";
+                root = failingRoot;
                 Directory.CreateDirectory(Path.Combine(root, "eshop_admin"));
                 File.WriteAllText(Path.Combine(root, "eshop_admin", "an_inv.php"), "<?php http_response_code(" + status + ");");
                 File.WriteAllText(Path.Combine(root, "eshop_admin", "stockapi.php"), "<?php require '" + Path.Combine(stubs, "eshop_admin", "stockapi.php") + "';");
@@ -95,7 +96,7 @@ namespace Boutique2._0.Tests
             boxCloser.Dispose();
             StopServer();
             File.Delete(data);
-            if (Directory.Exists(data + ".root")) Directory.Delete(data + ".root", true);
+            if (Directory.Exists(failingRoot)) Directory.Delete(failingRoot, true);
         }
 
         protected static void Pump()
