@@ -73,18 +73,18 @@ namespace Boutique2._0
             System.Random randnum = new System.Random();
             // The random query value makes each URL differ so no cached response is reused;
             // Next(876543210) yields 0 to 876543209.
-            string postData = httpPost("http://127.0.0.1/eshop_admin/an_inv.php?r=" + randnum.Next(876543210).ToString(), post_param);
+            string responseFromServer = httpPost("http://127.0.0.1/eshop_admin/an_inv.php?r=" + randnum.Next(876543210).ToString(), post_param);
             // Escapes ampersands so XDocument.Parse accepts text fields from the server; this also
             // turns an existing "&amp;" into "&amp;amp;".
-            postData = postData.Replace("&", "&amp;");
+            responseFromServer = responseFromServer.Replace("&", "&amp;");
             // httpResponseStatus names the failure of this request, if any, so a failed search adds
             // no rows.
-            if (httpResponseStatus.Equals("") && !postData.Equals(""))
+            if (httpResponseStatus.Equals("") && !responseFromServer.Equals(""))
             {
                 XDocument xmldoc = null;
                 try
                 {
-                    xmldoc = XDocument.Parse(postData);
+                    xmldoc = XDocument.Parse(responseFromServer);
                 }
                 catch
                 {
@@ -373,10 +373,10 @@ namespace Boutique2._0
             // so the server records the status for that line.
             string post_param = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<xmlRequest>\r\n<action>updateRentalStatus</action>\r\n<email>" + parentForm.email + "</email>\r\n<productkey1>" + parentForm.productkey1 + "</productkey1>\r\n<productkey2>" + parentForm.productkey2 + "</productkey2>\r\n<pcname>" + System.Environment.MachineName + "</pcname>\r\n<username>" + System.Environment.UserName + "</username>\r\n<invoiceType>P</invoiceType>\r\n<orders_products_id>" + dataGridViewItems.Rows[e.RowIndex].Cells[9].Value + "</orders_products_id>\r\n<products_return>" + dataGridViewItems.Rows[e.RowIndex].Cells[8].Value + "</products_return>\r\n<products_quantity>" + dataGridViewItems.Rows[e.RowIndex].Cells[4].Value + "</products_quantity>\r\n</xmlRequest>";
             System.Random randnum = new System.Random();
-            string postData = httpPost("http://127.0.0.1/eshop_admin/an_inv.php?r=" + randnum.Next(876543210).ToString(), post_param);
-            postData = postData.Replace("&", "&amp;");
+            string responseFromServer = httpPost("http://127.0.0.1/eshop_admin/an_inv.php?r=" + randnum.Next(876543210).ToString(), post_param);
+            responseFromServer = responseFromServer.Replace("&", "&amp;");
             // "Updated ..." appears only when the request succeeded and the reply body is empty.
-            if (httpResponseStatus.Equals("") && postData.Equals(""))
+            if (httpResponseStatus.Equals("") && responseFromServer.Equals(""))
             {
                 MessageBox.Show("Updated ...");
             }
