@@ -405,14 +405,12 @@ namespace Boutique2._0
             {
                 // int.Parse throws FormatException if the quantity cell is not a whole number,
                 // such as "1.0" or empty text.
-                int aa = int.Parse(dataGridViewItems.Rows[rowIndex].Cells[4].Value.ToString());
-                quan = aa.ToString();
+                quan = int.Parse(dataGridViewItems.Rows[rowIndex].Cells[4].Value.ToString()).ToString();
             }
 
             string post_param = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<xmlRequest>\r\n<action>" + action + "</action>\r\n<currentAction></currentAction>\r\n<email>" + parentForm.email + "</email>\r\n<productkey1>" + parentForm.productkey1 + "</productkey1>\r\n<productkey2>" + parentForm.productkey2 + "</productkey2>\r\n<pcname>" + System.Environment.MachineName + "</pcname>\r\n<username>" + System.Environment.UserName + "</username>\r\n<products_model>" + dataGridViewItems.Rows[rowIndex].Cells[2].Value + "</products_model>\r\n<products_barcode></products_barcode>\r\n<quantity>" + quan + "</quantity>\r\n</xmlRequest>";
             System.Random randnum = new System.Random();
-            string u1 = "http://127.0.0.1/eshop_admin/stockapi.php?r=" + randnum.Next(876543210).ToString();
-            string responseFromServer = httpPost(u1, post_param);
+            string responseFromServer = httpPost("http://127.0.0.1/eshop_admin/stockapi.php?r=" + randnum.Next(876543210).ToString(), post_param);
             responseFromServer = responseFromServer.Replace("&", "&amp;");
 
             return true;

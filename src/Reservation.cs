@@ -352,8 +352,7 @@ namespace Boutique2._0
             dataGridViewItems.ColumnCount = 9;
             // The Product column gets a fixed width of 280. Every other column auto-sizes to its
             // displayed cells.
-            var column = dataGridViewItems.Columns[3];
-            column.Width = 280;
+            dataGridViewItems.Columns[3].Width = 280;
 
             dataGridViewItems.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
             dataGridViewItems.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
