@@ -250,7 +250,7 @@ namespace Boutique2._0
         {
             // The count is taken once and row 0 is always removed, so each pass deletes the
             // current first row; the editable new row stays at the end and is never removed.
-            for (int i = dataGridViewItems.Rows.Count, n = 0; n < i; n++)
+            for (int count = dataGridViewItems.Rows.Count, i = 0; i < count; i++)
             {
                 if (!dataGridViewItems.Rows[0].IsNewRow)
                 {
